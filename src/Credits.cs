@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public partial class Credits : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// The text moves a fixed distance each frame, so how fast it scrolls depends on the frame
+		// rate.
+		if (scrolling)
+			Textie.transform.Translate (Vector3.up*speed);
+	}
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public partial class GraphLines : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+		// Each pair of loops lays down one family of parallel lines; with numLines N, a family has
+		// (2N+1)^2 lines.
+		for (int i = -numLines; i <= numLines; i++) {
+			for (int j = -numLines; j <= numLines; j++) {
+				// The xline copies are spread over the y-z plane, and the y and z families do the
+				// same over their own planes.
+				Vector3 position1 = new Vector3 (0, i * lineDistance, j * lineDistance);
+				GameObject DupLine1 = Instantiate (xline, position1, Quaternion.identity) as GameObject;
+			}
+		}
+		for (int k = -numLines; k <= numLines; k++) {
+			for (int l = -numLines; l <= numLines; l++) {
+				Vector3 position2 = new Vector3 (k * lineDistance, 0, l * lineDistance);
+				GameObject DupLine2 = Instantiate (yline, position2, Quaternion.identity) as GameObject;
+			}
+		}
+		for (int m = -numLines; m <= numLines; m++) {
+			for (int n = -numLines; n <= numLines; n++) {
+				Vector3 position3 = new Vector3 (m * lineDistance, n * lineDistance, 0);
+				GameObject DupLine3 = Instantiate (zline, position3, Quaternion.identity) as GameObject;
+			}
+		}
+	}
+}
