@@ -2,6 +2,9 @@ using UnityEngine;
 
 public partial class Bar : MonoBehaviour {
 	public float size = 0.05f;
+	public float amount;
+	public float total;
+	private bool On;
 
 	// Use this for initialization
 	void Start () {

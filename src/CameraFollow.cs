@@ -1,6 +1,11 @@
 using UnityEngine;
 
 public partial class CameraFollow : MonoBehaviour {
+	public int state;
+	public GameObject littleRobot;
+	public GameObject basis;
+	public GameObject rotator;
+	public Vector3 initialPosition;
 
 	// Use this for initialization
 	void Start () {

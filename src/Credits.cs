@@ -1,6 +1,9 @@
 using UnityEngine;
 
 public partial class Credits : MonoBehaviour {
+	public GameObject Textie;
+	public float speed;
+	public bool scrolling = true;
 
 	// Use this for initialization
 	void Start () {

@@ -1,6 +1,12 @@
 using UnityEngine;
 
 public partial class GraphLines : MonoBehaviour {
+	public int numLines;
+	public float lineDistance;
+	public GameObject xline;
+	public GameObject yline;
+	public GameObject zline;
+	
 	// Use this for initialization
 	void Start () {
 		// Each pair of loops lays down one family of parallel lines; with numLines N, a family has

@@ -1,6 +1,11 @@
 using UnityEngine;
 
 public partial class HUDUpdater : MonoBehaviour {
+	public GameObject rotator;
+	private RotationScript rote;
+	private Bar SpeedBar;
+	private Bar SBar;
+	
 	// Use this for initialization
 	void Start () {
 		rote = rotator.GetComponent<RotationScript> ();
@@ -21,6 +26,8 @@ public partial class HUDUpdater : MonoBehaviour {
 }
 
 public partial class Plane : MonoBehaviour {
+	public GameObject InitPlane;
+	
 	// Use this for initialization
 	void Start () {
 	

@@ -1,6 +1,16 @@
 using UnityEngine;
 
 public partial class RotationScript : MonoBehaviour {
+	public LineRenderer line;
+	public GameObject camera;
+	private CameraFollow otherScript;
+	public float s;
+	public float speed;
+	private float t;
+	private float pauseTime;
+	private float curPauseTime;
+	private bool pausing;
+	private bool bVisible = true;
 	/// <summary>
 	/// The number of segments in the traced path; it must be above 0 because it is used as a
 	/// divisor.
@@ -123,6 +133,16 @@ public class intro : MonoBehaviour {
 }
 
 public partial class xcurve: MonoBehaviour {
+	public LineRenderer line;
+	public GameObject camera;
+	private CameraFollow otherScript;
+	public float s;
+	public float speed;
+	private float t;
+	private float pauseTime;
+	private float curPauseTime;
+	private bool pausing;
+	private bool rVisible = true;
 	public int n = 100;
 
 	// Use this for initialization
@@ -215,6 +235,16 @@ public partial class xcurve: MonoBehaviour {
 
 
 public partial class zcurve: MonoBehaviour {
+	public LineRenderer line;
+	public GameObject camera;
+	private CameraFollow otherScript;
+	public float s;
+	public float speed;
+	private float t;
+	private float pauseTime;
+	private float curPauseTime;
+	private bool pausing;
+	private bool gVisible = true;
 	public int n = 100;
 
 	// Use this for initialization
