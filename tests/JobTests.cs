@@ -127,4 +127,65 @@ public class JobTests {
 		Scene.Play ("1, Mouse X=15, Mouse Y=-4");
 		Assert.Equal (Quaternion.Euler (-6, 45, 0), scene.mouse.transform.rotation);
 	}
+
+	[Fact]
+	public void SpeedSAndBarsClampAtBothEnds () {
+		Scene.Play ("1, Vertical=9, Horizontal=9, QuitCreds");
+		Assert.Equal ((5f, Mathf.PI / 2), (Model.speed, Model.s));
+		Scene.Play ("1, Vertical=-20, Horizontal=-20");
+		Assert.Equal ((0f, 0f), (Model.speed, Model.s));
+		var bar = Bar (0).GetComponent<Bar> ();
+		bar.SetAmount (9);
+		Assert.Equal (1.2f, Bar (0).localScale.x, 4);
+		bar.SetAmount (-1);
+		Assert.Equal (0f, Bar (0).localScale.x);
+	}
+
+	[Fact]
+	public void PauseHoldsALapEndOnlyWhileOn () {
+		float Turn () => scene.rotator.transform.rotation.y;
+		Scene.Play ("1, Vertical=1, t");
+		Scene.Play ("5.3");
+		Scene.Play ("0.5");
+		Scene.Play ("0.5");
+		Assert.Equal (0f, Turn (), 3);
+		Scene.Play ("0.5");
+		Assert.Equal (Mathf.Sin (0.5f), Turn (), 3);
+		Scene.Play ("1, t");
+		Scene.Play ("4.8");
+		Scene.Play ("0.5");
+		Assert.Equal (Mathf.Sin (0.5f), Turn (), 3);
+	}
+
+	[Fact]
+	public void TrailsShowOneVertexOutsideViewTwoAndToggleBack () {
+		Scene.Play ("1, RedOn, Fire1");
+		Scene.Play ("1, RedOn");
+		Assert.Equal (0.2f, Width (scene.rotator));
+		Assert.Equal (1, Vertices (scene.rotator));
+		Scene.Play ("1, Fire1");
+		Scene.Play ("1, Fire1");
+		Scene.Play ("1");
+		Assert.Equal (new[] { 1, 1, 1 }, new[] { scene.rotator, scene.xcurve, scene.zcurve }.Select (Vertices));
+	}
+
+	[Fact]
+	public void IntroWaitsTwentyEightSecondsWithoutQuitCreds () {
+		Scene.Play ("1, Vertical=1");
+		Scene.Play ("26");
+		Scene.Play ("1");
+		Assert.Equal ((0f, 0f), (Bar (0).localScale.x, Copies<RedLine> ()[0].endWidth));
+		Assert.Contains (scene.initPlane, Player.scene);
+		Scene.Play ("1");
+		Assert.Equal (0.24f, Bar (0).localScale.x, 4);
+		Assert.Equal ((0.05f, 0.05f), (Copies<RedLine> ()[0].endWidth, Copies<BlueLine> ()[0].endWidth));
+		Assert.DoesNotContain (scene.initPlane, Player.scene);
+	}
+
+	[Fact]
+	public void LineKeepsTheEndsTheSceneSets () {
+		scene.grid.GetComponent<GraphLines> ().xline.GetComponent<RedLine> ().start = new Vector3 (1, 2, 3);
+		Scene.Play ("1");
+		Assert.All (Copies<RedLine> (), l => Assert.Equal (new[] { new Vector3 (1, 2, 3), Vector3.zero }, l.positions));
+	}
 }
