@@ -6,7 +6,7 @@ public partial class GraphLines : MonoBehaviour {
 	public GameObject xline;
 	public GameObject yline;
 	public GameObject zline;
-	
+
 	// Use this for initialization
 	void Start () {
 		// Each pair of loops lays down one family of parallel lines; with numLines N, a family has

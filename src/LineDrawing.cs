@@ -5,7 +5,7 @@ public partial class BlueLine : MonoBehaviour {
 	public Vector3 end;
 	public LineRenderer lineRenderer;
 	private bool blueOn;
-	
+
 	// Use this for initialization
 	void Start () {
 		// An all-zero start and end means none were set, so the line spans 10 units either side of
@@ -36,7 +36,7 @@ public partial class GreenLine : MonoBehaviour {
 	public Vector3 start;
 	public Vector3 end;
 	public LineRenderer lineRenderer;
-	
+
 	// Use this for initialization
 	void Start () {
 		if (start == Vector3.zero && end == Vector3.zero) {
@@ -56,7 +56,7 @@ public partial class RedLine : MonoBehaviour {
 	public Vector3 end;
 	public LineRenderer lineRenderer;
 	private bool redOn;
-	
+
 	// Use this for initialization
 	void Start () {
 		// This is the same fallback as for the blue line, but along x.

@@ -5,7 +5,7 @@ public partial class HUDUpdater : MonoBehaviour {
 	private RotationScript rote;
 	private Bar SpeedBar;
 	private Bar SBar;
-	
+
 	// Use this for initialization
 	void Start () {
 		rote = rotator.GetComponent<RotationScript> ();
@@ -27,7 +27,7 @@ public partial class HUDUpdater : MonoBehaviour {
 
 public partial class Plane : MonoBehaviour {
 	public GameObject InitPlane;
-	
+
 	// Use this for initialization
 	void Start () {
 	
