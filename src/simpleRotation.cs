@@ -10,7 +10,7 @@ public partial class RotationScript : MonoBehaviour {
 	private float pauseTime;
 	private float curPauseTime;
 	private bool pausing;
-	private bool bVisible = true;
+	private bool rVisible = true;
 	/// <summary>
 	/// The number of segments in the traced path; it must be above 0 because it is used as a
 	/// divisor.
@@ -31,9 +31,9 @@ public partial class RotationScript : MonoBehaviour {
 			Application.Quit();
 
 		if (Input.GetButtonDown ("RedOn")) {
-			bVisible = !bVisible;}
+			rVisible = !rVisible;}
 
-		if (!bVisible)
+		if (!rVisible)
 			line.SetWidth (0f, 0f);
 		else
 			line.SetWidth (0f, 0.2f);
@@ -142,7 +142,7 @@ public partial class xcurve: MonoBehaviour {
 	private float pauseTime;
 	private float curPauseTime;
 	private bool pausing;
-	private bool rVisible = true;
+	private bool bVisible = true;
 	public int n = 100;
 
 	// Use this for initialization
@@ -157,9 +157,9 @@ public partial class xcurve: MonoBehaviour {
 		// Each curve has its own button, and each of these classes keeps its own copy of s, speed
 		// and t, so they stay in step only because they all read the same inputs every frame.
 		if (Input.GetButtonDown ("BlueOn")) {
-			rVisible = !rVisible;};
+			bVisible = !bVisible;}
 		
-		if (!rVisible)
+		if (!bVisible)
 			line.SetWidth (0f, 0f);
 		else
 			line.SetWidth (0f, 0.2f);
