@@ -16,19 +16,19 @@ public partial class GraphLines : MonoBehaviour {
 				// The xline copies are spread over the y-z plane, and the y and z families do the
 				// same over their own planes.
 				Vector3 position1 = new Vector3 (0, i * lineDistance, j * lineDistance);
-				GameObject DupLine1 = Instantiate (xline, position1, Quaternion.identity) as GameObject;
+				Instantiate (xline, position1, Quaternion.identity);
 			}
 		}
 		for (int k = -numLines; k <= numLines; k++) {
 			for (int l = -numLines; l <= numLines; l++) {
 				Vector3 position2 = new Vector3 (k * lineDistance, 0, l * lineDistance);
-				GameObject DupLine2 = Instantiate (yline, position2, Quaternion.identity) as GameObject;
+				Instantiate (yline, position2, Quaternion.identity);
 			}
 		}
 		for (int m = -numLines; m <= numLines; m++) {
 			for (int n = -numLines; n <= numLines; n++) {
 				Vector3 position3 = new Vector3 (m * lineDistance, n * lineDistance, 0);
-				GameObject DupLine3 = Instantiate (zline, position3, Quaternion.identity) as GameObject;
+				Instantiate (zline, position3, Quaternion.identity);
 			}
 		}
 	}
