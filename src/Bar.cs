@@ -9,7 +9,7 @@ public partial class Bar : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		SetAmount (amount);
-		transform.localScale = new Vector3 (0, 0, 0);
+		transform.localScale = Vector3.zero;
 	}
 	
 	// Update is called once per frame
