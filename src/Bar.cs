@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Bar : MonoBehaviour {
+public class Bar : MonoBehaviour {
 	public float size = 0.05f;
 	public float amount;
 	public float total;

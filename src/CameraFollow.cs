@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class CameraFollow : MonoBehaviour {
+public class CameraFollow : MonoBehaviour {
 	public int state;
 	public GameObject littleRobot;
 	public GameObject basis;

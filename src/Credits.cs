@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Credits : MonoBehaviour {
+public class Credits : MonoBehaviour {
 	public GameObject Textie;
 	public float speed;
 	public bool scrolling = true;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class GraphLines : MonoBehaviour {
+public class GraphLines : MonoBehaviour {
 	public int numLines;
 	public float lineDistance;
 	public GameObject xline;

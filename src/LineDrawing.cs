@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class BlueLine : MonoBehaviour {
+public class BlueLine : MonoBehaviour {
 	public Vector3 start;
 	public Vector3 end;
 	public LineRenderer lineRenderer;
@@ -32,7 +32,7 @@ public partial class BlueLine : MonoBehaviour {
 	}
 }
 
-public partial class GreenLine : MonoBehaviour {
+public class GreenLine : MonoBehaviour {
 	public Vector3 start;
 	public Vector3 end;
 	public LineRenderer lineRenderer;
@@ -51,7 +51,7 @@ public partial class GreenLine : MonoBehaviour {
 	}
 }
 
-public partial class RedLine : MonoBehaviour {
+public class RedLine : MonoBehaviour {
 	public Vector3 start;
 	public Vector3 end;
 	public LineRenderer lineRenderer;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class HUDUpdater : MonoBehaviour {
+public class HUDUpdater : MonoBehaviour {
 	public GameObject rotator;
 	private RotationScript rote;
 	private Bar SpeedBar;
@@ -25,7 +25,7 @@ public partial class HUDUpdater : MonoBehaviour {
 	}
 }
 
-public partial class Plane : MonoBehaviour {
+public class Plane : MonoBehaviour {
 	public GameObject InitPlane;
 
 	// Use this for initialization

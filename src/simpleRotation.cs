@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class RotationScript : MonoBehaviour {
+public class RotationScript : MonoBehaviour {
 	public LineRenderer line;
 	public GameObject camera;
 	private CameraFollow otherScript;
@@ -132,7 +132,7 @@ public class intro : MonoBehaviour {
 	}
 }
 
-public partial class xcurve: MonoBehaviour {
+public class xcurve: MonoBehaviour {
 	public LineRenderer line;
 	public GameObject camera;
 	private CameraFollow otherScript;
@@ -234,7 +234,7 @@ public partial class xcurve: MonoBehaviour {
 }
 
 
-public partial class zcurve: MonoBehaviour {
+public class zcurve: MonoBehaviour {
 	public LineRenderer line;
 	public GameObject camera;
 	private CameraFollow otherScript;
